@@ -35,10 +35,11 @@ public class GUIScript : MonoBehaviour
         // Reset here because the previous scene may have left timeScale at 0.
         Time.timeScale = 1f;
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
-        // Static fields keep their values across scene loads, so both healths are reset on each
-        // Start.
+        // Static fields keep their values across scene loads, so both healths and the pause flag
+        // are reset on each Start.
         predatorHealth = 100;
         jungleHealth = 1000;
+        isPause = false;
         player.SetActive(true);
         healthBar.SetActive(true);
         gameOverDialog.SetActive(false);
@@ -76,11 +77,13 @@ public class GUIScript : MonoBehaviour
 
         if (levelComplete)
         {
+            if (ads)
             {
                 AdsManager.ShowLeadboltInterstial();
+                ads = false;
             }
             // At timeScale 0, Update still runs, so this block repeats every frame once the level
-            // is complete.
+            // is complete; the ads flag keeps the interstitial to one.
             Time.timeScale = 0;
             camera.SetActive(true);
             pauseButton.SetActive(false);
@@ -100,8 +103,10 @@ public class GUIScript : MonoBehaviour
         //gameover
         if (gameOver)
         {
+            if (ads)
             {
                 AdsManager.ShowLeadboltInterstial();
+                ads = false;
             }
             Time.timeScale = 0;
             camera.SetActive(true);
