@@ -15,6 +15,10 @@ public static class Host
     public static GUIScript gui;
     public static Text label;
 
+    // The scenes of the build, by index, set once as Unity's build settings are.
+    static Host() =>
+        Application.levels = new[] { "menu", "level1", "2ndLastScene", "3rdlast scene", "4rthLastScene", "5thLastScene" };
+
     static void Main()
     {
         Load(1);
@@ -26,7 +30,6 @@ public static class Host
     // Builds the same layout for every level, as the scene would hold it, then Awake and Start.
     public static void Load(int level)
     {
-        Application.levels = new[] { "menu", "level1", "2ndLastScene", "3rdlast scene", "4rthLastScene", "5thLastScene" };
         Application.loadedLevel = level;
         GameObject.all.Clear();
         gui = new GameObject("gui").AddComponent<GUIScript>();

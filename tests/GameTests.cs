@@ -37,9 +37,11 @@ public class GameTests
     [Fact]
     public void EveryFrameLogsBothHealths()
     {
+        var console = Console.Out;
         var output = new StringWriter();
         Console.SetOut(output);
         Run("forest 500", "frame");
+        Console.SetOut(console);
         Assert.Contains("Predator Health100" + Environment.NewLine + "Forest Health500", output.ToString());
     }
 
