@@ -67,7 +67,6 @@ public class GUIScript : MonoBehaviour
         if (Input.GetKeyUp(KeyCode.Escape) && !gameOver && !levelComplete)
         {
             TogglePause();
-            AdsManager.ShowHeyzapInterstitial();
         }
         // With no object tagged "enemy", levelComplete is set below, and the complete screen
         // appears from the next frame.

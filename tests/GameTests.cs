@@ -55,7 +55,7 @@ public class GameTests
     [Fact]
     public void EscapePausesAndThePauseButtonResumes()
     {
-        Assert.Contains("timeScale=0 paused=True shown=pauseMenu,camera label=Score:0 unlocked= score=0 heyzap=2", Run("escape", "frame"));
+        Assert.Contains("timeScale=0 paused=True shown=pauseMenu,camera label=Score:0 unlocked= score=0 heyzap=1", Run("escape", "frame"));
         Assert.Contains("timeScale=1 paused=False shown=pauseButton,player,healthBar,text ", Run("click TogglePause"));
     }
 
