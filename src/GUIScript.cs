@@ -23,7 +23,7 @@ public class GUIScript : MonoBehaviour
 
     public static bool isPause;
 
-    private GameObject[] enemyCount;
+    private GameObject[] enemies;
     public GameObject text;
 
     public bool ads = false;
@@ -70,7 +70,7 @@ public class GUIScript : MonoBehaviour
         }
         // With no object tagged "enemy", levelComplete is set below, and the complete screen
         // appears from the next frame.
-        enemyCount = GameObject.FindGameObjectsWithTag("enemy");
+        enemies = GameObject.FindGameObjectsWithTag("enemy");
 
         //level complete
 
@@ -95,7 +95,7 @@ public class GUIScript : MonoBehaviour
             // Saved under "score" so ScoreManager reads it back when the next scene loads.
             PlayerPrefs.SetInt("score", ScoreManager.score);
         }
-        if (enemyCount.Length < 1)
+        if (enemies.Length < 1)
         {
             levelComplete = true;
         }
