@@ -10,7 +10,6 @@ public class GameTests
     public GameTests()
     {
         PlayerPrefs.values.Clear();
-        GUIScript.isPause = false;
         AdsManager.heyzap = AdsManager.leadbolt = 0;
         Host.Load(1);
     }
